@@ -153,7 +153,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void KnobIsHeldAtBothEnds()
+    public void KnobIsHeldAtBothEndsAndNoonFacesSouth()
     {
         var right = Play("drag timer2 1000", "show");
         Assert.Contains("timers: \"18:0\"", right);
@@ -161,6 +161,9 @@ public class SceneTests
         var left = Play("drag timer2 -1000", "show");
         Assert.Contains("timer2: shown at (-144, -307", left);
         Assert.Contains("sun: (37.01, 265.04, 0)", left);
+        var noon = Play("button 城市設置", "button 哈尔濱", "button 夏至", "drag timer2 112", "show");
+        Assert.Contains("timers: \"12:0\"", noon);
+        Assert.Contains("sun: (67.52, 360, 0)", noon);
     }
 
     [Fact]

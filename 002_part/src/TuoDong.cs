@@ -59,7 +59,7 @@ public class TuoDong : MonoBehaviour
 					// cos(latitude)·cos(declination)·cos(hour angle), in radians.
 					xe = Mathf.Asin(Mathf.Sin(weiduGlobal / 180 * Mathf.PI) * Mathf.Sin(chiweiGlobal / 180 * Mathf.PI) + Mathf.Cos(weiduGlobal / 180 * Mathf.PI) * Mathf.Cos(chiweiGlobal / 180 * Mathf.PI) * shiJiao);
 					xj = xe / Mathf.PI * 180;
-					ye = Mathf.Acos((Mathf.Sin(xe) * Mathf.Sin(weiduGlobal / 180 * Mathf.PI) - (Mathf.Sin(chiweiGlobal / 180 * Mathf.PI))) / (Mathf.Cos(xe) * Mathf.Cos(weiduGlobal / 180 * Mathf.PI)));
+					ye = Mathf.Acos(Mathf.Min(1, (Mathf.Sin(xe) * Mathf.Sin(weiduGlobal / 180 * Mathf.PI) - (Mathf.Sin(chiweiGlobal / 180 * Mathf.PI))) / (Mathf.Cos(xe) * Mathf.Cos(weiduGlobal / 180 * Mathf.PI))));
 					// Acos only returns 0..180 degrees, so morning directions are mirrored to 360
 					// minus the angle.
 					if (timer > 12) {
