@@ -7,7 +7,6 @@ public static class Program
 {
     public static void Main()
     {
-        Console.OutputEncoding = System.Text.Encoding.UTF8;
         Run(Console.In);
     }
 

@@ -153,7 +153,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void KnobIsHeldAtBothEndsAndNoonFacesSouth()
+    public void KnobIsHeldAtBothEndsAndNoonKeepsItsDirection()
     {
         var right = Play("drag timer2 1000", "show");
         Assert.Contains("timers: \"18:0\"", right);
