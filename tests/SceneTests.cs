@@ -147,7 +147,7 @@ public class SceneTests
     public void DraggingTheKnobTurnsTheSun()
     {
         var output = Play("drag timer2 140", "show");
-        Assert.Contains("timers: \"13:0\"", output);
+        Assert.Contains("timers: \"13:00\"", output);
         Assert.Contains("timer2: shown at (-4, -307", output);
         Assert.Contains("sun: (72.96, 54.25, 0)", output);
     }
@@ -156,13 +156,13 @@ public class SceneTests
     public void KnobIsHeldAtBothEndsAndNoonKeepsItsDirection()
     {
         var right = Play("drag timer2 1000", "show");
-        Assert.Contains("timers: \"18:0\"", right);
+        Assert.Contains("timers: \"18:00\"", right);
         Assert.Contains("sun: (12.81, 109.59, 0)", right);
         var left = Play("drag timer2 -1000", "show");
         Assert.Contains("timer2: shown at (-144, -307", left);
         Assert.Contains("sun: (37.01, 265.04, 0)", left);
         var noon = Play("button 城市設置", "button 哈尔濱", "button 夏至", "drag timer2 112", "show");
-        Assert.Contains("timers: \"12:0\"", noon);
+        Assert.Contains("timers: \"12:00\"", noon);
         Assert.Contains("sun: (67.52, 360, 0)", noon);
     }
 

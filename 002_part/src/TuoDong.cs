@@ -45,7 +45,7 @@ public class TuoDong : MonoBehaviour
 					// The slider is clamped to -144..136, so this maps it onto 8..18 hours; x = -4
 					// gives 140/28 + 8 = 13.
 					timer = ((guiTexture.pixelInset.x + 144) / 28) + 8;
-					GameObject.Find("timers").guiText.text = Mathf.FloorToInt(timer).ToString() + ":" + Mathf.FloorToInt((timer - Mathf.FloorToInt(timer)) * 60);
+					GameObject.Find("timers").guiText.text = Mathf.FloorToInt(timer).ToString() + ":" + Mathf.FloorToInt((timer - Mathf.FloorToInt(timer)) * 60).ToString("00");
 					float shiJiao;
 					if (timer == 12) {
 						shiJiao = 1;
