@@ -39,104 +39,84 @@ public class JianZao:MonoBehaviour
 		int a;	
     // Labels and textures are placed relative to screen centre: top bar at h2-50, dialog box at
     // the bottom-left corner (-w2, -h2).
-    var w=h2-50;
     // pixelOffset is a struct, so it is copied, edited and written back; changing the copy alone
     // would not move the text.
     var x=GameObject.Find("sity").guiText.pixelOffset;
-    x.y=w;
+    x.y=h2-50;
     GameObject.Find("sity").guiText.pixelOffset=x;
-    var y=-50;
     var z=GameObject.Find("sity").guiText.pixelOffset;
-    z.x=y;
+    z.x=-50;
     GameObject.Find("sity").guiText.pixelOffset=z;
-    var ad=h2-50;
    var ae=GameObject.Find("date").guiText.pixelOffset;
-    ae.y=ad;
+    ae.y=h2-50;
     GameObject.Find("date").guiText.pixelOffset=ae;
-    var af=0;
     var ag=GameObject.Find("date").guiText.pixelOffset;
-    ag.x=af;
+    ag.x=0;
     GameObject.Find("date").guiText.pixelOffset=ag;
-    var ah=h2-50;
     var ai=GameObject.Find("timers").guiText.pixelOffset;
-    ai.y=ah;
+    ai.y=h2-50;
     GameObject.Find("timers").guiText.pixelOffset=ai;
-    var aj=50;
   var ak=GameObject.Find("timers").guiText.pixelOffset;
-    ak.x=aj;
+    ak.x=50;
     GameObject.Find("timers").guiText.pixelOffset=ak;	
-var al=-h2;
     var am=GameObject.Find("duihuaKuang").guiTexture.pixelInset;
-    am.y=al;
+    am.y=-h2;
      GameObject.Find("duihuaKuang").guiTexture.pixelInset=am;
 
-var an=-w2;
     var ao=GameObject.Find("duihuaKuang").guiTexture.pixelInset;
-    ao.x=an;
+    ao.x=-w2;
      GameObject.Find("duihuaKuang").guiTexture.pixelInset=ao;
 
-var ap=-h2;
     var aq=GameObject.Find("duiTouX").guiTexture.pixelInset;
-    aq.y=ap;
+    aq.y=-h2;
      GameObject.Find("duiTouX").guiTexture.pixelInset=aq;
 
-var ar=-w2;
     var @as=GameObject.Find("duiTouX").guiTexture.pixelInset;
-    @as.x=ar;
+    @as.x=-w2;
      GameObject.Find("duiTouX").guiTexture.pixelInset=@as;
 
 	
 	
-var	at=-h2+77;
     var au=GameObject.Find("npcName").guiText.pixelOffset;
-    au.y=at;
+    au.y=-h2+77;
     GameObject.Find("npcName").guiText.pixelOffset=au;
 
 
-var	av=-w2+190;
     var aw=GameObject.Find("npcName").guiText.pixelOffset;
-    aw.x=av;
+    aw.x=-w2+190;
     GameObject.Find("npcName").guiText.pixelOffset=aw;	
 	
-var	ax=-h2+50;
     var ay=GameObject.Find("duiHua").guiText.pixelOffset;
-    ay.y=ax;
+    ay.y=-h2+50;
     GameObject.Find("duiHua").guiText.pixelOffset=ay;
 
 
-var	az=-w2+240;
     var ba=GameObject.Find("duiHua").guiText.pixelOffset;
-    ba.x=az;
+    ba.x=-w2+240;
     GameObject.Find("duiHua").guiText.pixelOffset=ba;		
 	
 	
-var	bb=-h2+70;
     var bc=GameObject.Find("Timer1").guiTexture.pixelInset;
-    bc.y=bb;
+    bc.y=-h2+70;
     GameObject.Find("Timer1").guiTexture.pixelInset=bc;
-    var bd=-150;
     var be=GameObject.Find("Timer1").guiTexture.pixelInset;
-    be.x=bd;
+    be.x=-150;
     GameObject.Find("Timer1").guiTexture.pixelInset=be;
     // The condition a==0 makes this loop run exactly once; it only groups the timer2 offsets.
     for(a=0;a==0;a+=1){
     // timer2 sits 7 pixels above and 6 to the right of Timer1 (-h2+77 vs -h2+70, -144 vs -150).
-    var bf=-h2+70+15-8;
     var bg=GameObject.Find("timer2").guiTexture.pixelInset;    
-    bg.y=bf;    
+    bg.y=-h2+70+15-8;    
     GameObject.Find("timer2").guiTexture.pixelInset=bg;
-    var bh=-150+6;
     var bi=GameObject.Find("timer2").guiTexture.pixelInset;    
-    bi.x=bh;    
+    bi.x=-150+6;    
     GameObject.Find("timer2").guiTexture.pixelInset=bi;}
 	
-var	bj=-h2+70+15;
     var bk=GameObject.Find("Tishi").guiText.pixelOffset;
-    bk.y=bj;
+    bk.y=-h2+70+15;
     GameObject.Find("Tishi").guiText.pixelOffset=bk;
-    var bl=-250;
     var bm=GameObject.Find("Tishi").guiText.pixelOffset;
-    bm.x=bl;
+    bm.x=-250;
     GameObject.Find("Tishi").guiText.pixelOffset=bm;		
 	}	
 	
