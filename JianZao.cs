@@ -481,26 +481,26 @@ for (k = 0; k < UnityBuiltins.parseInt(textarea10); k++) {
          GameObject obj = (GameObject)Instantiate(CubePrefabs, transform.position, transform.rotation);
 		 var objpos = obj.transform.position; //创建的对象所有在的坐标赋值给objpos			
 		var objscale = obj.transform.localScale; //创建的对象的大小			
-var xx=0;var yy=0;var yy2=0;var zz=0;var zz2=0;	
+var eastShift=0;var southShift=0;var westShift=0;var northShift=0;	
 	
 	// Only the literal text "0" counts as unset; "0.0" or " 0" still adds a full cell width to the
 	// offset.
-	if (textarea6==string.Empty)textarea6="0"; if (textarea6!="0") xx= (int)objscale.x;
+	if (textarea6==string.Empty)textarea6="0"; if (textarea6!="0") eastShift= (int)objscale.x;
 
 
 	if (textarea7==string.Empty)textarea7="0";
-		 if (textarea7!="0") yy2= (int)(-objscale.z);
+		 if (textarea7!="0") southShift= (int)(-objscale.z);
 
 	if (textarea8==string.Empty)textarea8="0";
-		 if (textarea8!="0") zz=(int)(-objscale.x);
+		 if (textarea8!="0") westShift=(int)(-objscale.x);
 
 	if (textarea9==string.Empty)textarea9="0";
-		 if (textarea9!="0") zz2=(int)objscale.z;
+		 if (textarea9!="0") northShift=(int)objscale.z;
 			// x offset is east minus west metres plus -scale.x times the unit count when west is
-			// non-zero; j is whatever the last "my building" run left, so xx*j is zero only if xx
-			// is zero. With scale.x 18, east 10, west 0, k 2 the x is origin+36+10+18*j.
-			obj.transform.position = new Vector3 ((objpos.x+ (objscale.x *k) + ((xx)*j)+((UnityBuiltins.parseFloat(textarea6)-UnityBuiltins.parseFloat(textarea8)+(zz*UnityBuiltins.parseFloat(textarea10))))), objpos.y + yyy,
-			objpos.z-UnityBuiltins.parseFloat(textarea7)+yy2+ UnityBuiltins.parseFloat(textarea9)+zz2);
+			// non-zero; j is whatever the last "my building" run left, so eastShift*j adds j more cell
+			// widths when east is set. With scale.x 18, east 10, west 0, k 2 the x is origin+36+10+18*j.
+			obj.transform.position = new Vector3 ((objpos.x+ (objscale.x *k) + (eastShift*j)+((UnityBuiltins.parseFloat(textarea6)-UnityBuiltins.parseFloat(textarea8)+(westShift*UnityBuiltins.parseFloat(textarea10))))), objpos.y + yyy,
+			objpos.z-UnityBuiltins.parseFloat(textarea7)+southShift+ UnityBuiltins.parseFloat(textarea9)+northShift);
 							
  yyy +=3;  
 		   }
