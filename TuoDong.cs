@@ -21,8 +21,8 @@ public class TuoDong : MonoBehaviour
 	}
 
 	IEnumerator OnMouseDown() {
-		float startXrow = Input.mousePosition.x;
-		float ciStartXrow = guiTexture.pixelInset.x;
+		float startMouseX = Input.mousePosition.x;
+		float startInsetX = guiTexture.pixelInset.x;
 		print("anxia");
 		while (Input.GetMouseButton(0))
 		{
@@ -30,7 +30,7 @@ public class TuoDong : MonoBehaviour
 			if (guiTexture.pixelInset.x >= -144) {
 				if (guiTexture.pixelInset.x <= 136) {
 					Rect inset = guiTexture.pixelInset;
-					inset.x = ciStartXrow + (Input.mousePosition.x - startXrow);
+					inset.x = startInsetX + (Input.mousePosition.x - startMouseX);
 					guiTexture.pixelInset = inset;
 					if (guiTexture.pixelInset.x < -144) {
 						inset = guiTexture.pixelInset;
