@@ -367,10 +367,10 @@ public class JianZao:MonoBehaviour
 		
 				// Both buttons only close the window; the latitude is already applied the moment a
 				// city is clicked.
-				if (GUI.Button(new Rect((80),220,70,20),"确定")){
+				if (GUI.Button(new Rect(80,220,70,20),"确定")){
 		  isdraw=0;
 		  } 
-			  	if (GUI.Button(new Rect((230),220,70,20),"取消")){
+			  	if (GUI.Button(new Rect(230,220,70,20),"取消")){
 		  isdraw=0;
 		  }    		  
     }
@@ -433,7 +433,7 @@ yyy=0;
  isdraw=0;
  yyy=0;  
 }
-if (GUI.Button(new Rect((230),140,70,20),"取消")){
+if (GUI.Button(new Rect(230,140,70,20),"取消")){
 		  isdraw=0;
 		  }  
 		    		  
@@ -518,7 +518,7 @@ yyy=0;
  textarea9=String.Empty;
   
 }
-if (GUI.Button(new Rect((230),170,70,20),"取消")){
+if (GUI.Button(new Rect(230,170,70,20),"取消")){
 		  isdraw=0;
 textarea5=String.Empty;
  textarea6=String.Empty;
